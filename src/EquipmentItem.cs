@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class EquipmentItem : ScriptableObject
+{
+    public GameObject prefab;
+}

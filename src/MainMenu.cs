@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class MainMenu : MonoBehaviour
+{
+    public static string levelToLoad;
+}
