@@ -1,5 +1,4 @@
-// Replacement for DOTween: tweens that move a value from where it is when they start to an end
-// value over their duration, eased. Host.Run advances them.
+// Replacement for DOTween: eased tweens from a value's start to its end value, run by Host.Run.
 using System;
 using System.Collections.Generic;
 

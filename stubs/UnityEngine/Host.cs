@@ -1,5 +1,4 @@
-// Stand-in for the Unity engine: the host's part, which holds the scene, runs frames and sets the
-// fields that a scene file would.
+// Stand-in for the Unity engine: the host's part (the scene, frames, the fields a scene file sets).
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,5 +1,4 @@
-// Stand-in for the Unity engine: what the screen and the speaker show. Each prints one line when
-// it plays, and keeps what played last.
+// Stand-in for the Unity engine: screen and speaker. Each prints a line when it plays, and keeps it.
 using System.Collections.Generic;
 
 namespace UnityEngine;
