@@ -71,7 +71,7 @@ public class CoinFill : MonoBehaviour
         }
 
         DOTween.Kill(this);
-        DOTween.To(() => Ratio, x => Ratio = x, ratio, 0.3f).SetEase(Ease.InQuad);
+        DOTween.To(() => Ratio, x => Ratio = x, ratio, 0.3f).SetEase(Ease.InQuad).SetTarget(this);
 
         _oldRatio = ratio;
     }

@@ -37,6 +37,12 @@ public class Tween
         return this;
     }
 
+    public Tween SetTarget(object target)
+    {
+        this.target = target;
+        return this;
+    }
+
     public Tween SetDelay(float delay)
     {
         this.delay = delay;
@@ -74,9 +80,8 @@ public static class DOTween
 {
     private static readonly List<Tween> tweens = new();
 
-    // The tween's target is the object that the setter writes to.
     public static Tween To(Func<float> getter, Action<float> setter, float endValue, float duration)
-        => Add(setter.Target, getter, setter, endValue, duration, (a, b, t) => a + (b - a) * t);
+        => Add(null, getter, setter, endValue, duration, (a, b, t) => a + (b - a) * t);
 
     public static void Kill(object target) => tweens.RemoveAll(t => t.target == target);
 
