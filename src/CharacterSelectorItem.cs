@@ -61,76 +61,76 @@ public class CharacterSelectorItem : MonoBehaviour
         float width = (float) Screen.width / Screen.height * 1080f;
         float heightHalf = 1080f / 2f;
 
-        float widthHalf = width;
-        float heightFull = 1080f;
+        float panelWidth = width;
+        float panelHeight = 1080f;
 
         // Left and Right take half the width and the full height. Every other corner takes half
         // the width and half the height.
         if (corner == CornerTouch.Type.Left || corner == CornerTouch.Type.Right)
         {
-            widthHalf = width / 2f;
-            heightFull = 1080f;
+            panelWidth = width / 2f;
+            panelHeight = 1080f;
         }
         else
         {
-            widthHalf = width / 2f;
-            heightFull = heightHalf;
+            panelWidth = width / 2f;
+            panelHeight = heightHalf;
         }
 
         // Positions are half the panel size from the origin. On a 1920-wide screen a corner panel
         // is 960x540 and sits at (±480, ±270).
-        float halfW1 = widthHalf / 2f;
-        float halfH1 = heightFull / 2f;
+        float offsetX = panelWidth / 2f;
+        float offsetY = panelHeight / 2f;
 
         Vector2 pos = Vector2.zero;
         Vector2 animTo = Vector2.zero;
 
         if (corner == CornerTouch.Type.UpperLeft)
         {
-            pos = new Vector2(-halfW1, halfH1);
+            pos = new Vector2(-offsetX, offsetY);
             // The target is 60 units inward from the panel position on both axes.
-            animTo = new Vector2(-halfW1 + 60f, halfH1 - 60f);
+            animTo = new Vector2(-offsetX + 60f, offsetY - 60f);
         }
 
         else if (corner == CornerTouch.Type.UpperRight)
         {
-            pos = new Vector2(halfW1, halfH1);
-            animTo = new Vector2(halfW1 - 60f, halfH1 - 60f);
+            pos = new Vector2(offsetX, offsetY);
+            animTo = new Vector2(offsetX - 60f, offsetY - 60f);
         }
 
         else if (corner == CornerTouch.Type.LowerLeft)
         {
-            pos = new Vector2(-halfW1, -halfH1);
-            animTo = new Vector2(-halfW1 + 60f, -halfH1 + 60f);
+            pos = new Vector2(-offsetX, -offsetY);
+            animTo = new Vector2(-offsetX + 60f, -offsetY + 60f);
         }
 
         else if (corner == CornerTouch.Type.LowerRight)
         {
-            pos = new Vector2(halfW1, -halfH1);
-            animTo = new Vector2(halfW1 - 60f, -halfH1 + 60f);
+            pos = new Vector2(offsetX, -offsetY);
+            animTo = new Vector2(offsetX - 60f, -offsetY + 60f);
         }
         else if (corner == CornerTouch.Type.Left)
         {
-            pos = new Vector2(-halfW1, 0f);
-            // For Left and Right the target uses -halfH1, so it lies near the bottom edge while
+            pos = new Vector2(-offsetX, 0f);
+            // For Left and Right the target uses -offsetY, so it lies near the bottom edge while
             // the panel itself is vertically centred.
-            animTo = new Vector2(-halfW1 + 60f, -halfH1 + 60f);
+            animTo = new Vector2(-offsetX + 60f, -offsetY + 60f);
         }
         else if (corner == CornerTouch.Type.Right)
         {
-            pos = new Vector2(halfW1, 0f);
-            animTo = new Vector2(halfW1 - 60f, -halfH1 + 60f);
+            pos = new Vector2(offsetX, 0f);
+            animTo = new Vector2(offsetX - 60f, -offsetY + 60f);
         }
 
         // Smooth mode tweens size and position over one second. Otherwise both snap immediately.
         if (smooth == false)
         {
-            rectTrans.sizeDelta = new Vector2(widthHalf, heightFull);
+            rectTrans.sizeDelta = new Vector2(panelWidth, panelHeight);
             rectTrans.anchoredPosition = pos;
         }
         else
         {
-            rectTrans.DOSizeDelta(new Vector2(widthHalf, heightFull), 1f).SetEase(Ease.InOutQuart);
+            rectTrans.DOSizeDelta(new Vector2(panelWidth, panelHeight), 1f).SetEase(Ease.InOutQuart);
             rectTrans.DOAnchorPos(pos, 1f).SetEase(Ease.InOutQuart);
         }
 
