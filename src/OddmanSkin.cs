@@ -27,10 +27,9 @@ public class OddmanSkin : Skin
     /// </summary>
     public Color GetColorMixedWithAlpha(float alpha)
     {
-        Color white = color;
-        white.a = 0f;
-        Color alphaColor = Color.Lerp(color, white, alpha);
+        Color transparent = color;
+        transparent.a = 0f;
 
-        return alphaColor;
+        return Color.Lerp(color, transparent, alpha);
     }
 }
