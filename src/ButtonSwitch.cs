@@ -55,10 +55,8 @@ public class ButtonSwitch : UIButton
     {
         _activeId++;
 
-        var length = _states.Length;
-
         // Wraps around, e.g. with 3 states: 0, 1, 2, 0.
-        if (_activeId > length - 1)
+        if (_activeId > _states.Length - 1)
         {
             _activeId = 0;
         }
