@@ -51,8 +51,8 @@ public class CoinFill : MonoBehaviour
     {
         // Integer division gives one step per 30 coins and 11 steps to full, e.g. 95 coins gives
         // 3/11 ≈ 0.27. From 330 coins up it is full.
-        var i = Mathf.FloorToInt(_currency.Amount / 30);
-        float ratio = 1f / 11f * i;
+        var steps = Mathf.FloorToInt(_currency.Amount / 30);
+        float ratio = 1f / 11f * steps;
 
         if (ratio > 1f)
         {

@@ -38,7 +38,7 @@ public class TextBreaker : Breaker
         for (var i = 0; i < count; i++)
         {
             var child = _letters.GetChild(i);
-            var s = child.GetComponent<SpriteRenderer>();
+            var sprite = child.GetComponent<SpriteRenderer>();
 
             child.localScale = Vector3.zero;
 
@@ -48,12 +48,12 @@ public class TextBreaker : Breaker
             child.localRotation = Quaternion.Euler(eulerAngles + new Vector3(0f, 0f, rot));
             // A zero-duration fade makes the letter transparent at once. Each child needs a
             // SpriteRenderer.
-            s.DOFade(0f, 0f);
+            sprite.DOFade(0f, 0f);
 
             child.DOScale(Vector2.one, _animSpeed).SetEase(Ease.OutBack).SetDelay(interval * i);
             child.DOLocalRotate(eulerAngles, _animSpeed, RotateMode.Fast).SetEase(Ease.OutBack)
                 .SetDelay(interval * i);
-            s.DOFade(1f, _animSpeed).SetEase(Ease.OutBack).SetDelay(interval * i);
+            sprite.DOFade(1f, _animSpeed).SetEase(Ease.OutBack).SetDelay(interval * i);
 
             // Each letter shrinks _stayTime after its own entry began.
             child.DOScale(Vector2.zero, _animSpeed).SetEase(Ease.InBack)
