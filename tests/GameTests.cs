@@ -8,9 +8,9 @@ using static Example;
 // The engine state is static, so the tests run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public class JobTests
+public class GameTests
 {
-    public JobTests()
+    public GameTests()
     {
         Setup();
     }
